@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using IconHelper;
-using zLib.Compression;
-using zLib.Compression.Streams;
+using ICSharpCode.SharpZipLib.Zip.Compression;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 
 namespace vfsTool
 {
