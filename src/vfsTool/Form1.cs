@@ -386,7 +386,9 @@ namespace vfsTool
 		private void ResizeControls()
 		{
 			// Calls with an unchanged size do nothing, so idle timer ticks cost no layout work.
-			if(formSize!=this.Size) 
+			// Nor do calls before the constructor has taken the baseline, such as those raised
+			// while InitializeComponent scales the form.
+			if(!formSize.IsEmpty && formSize!=this.Size) 
 			{
 				int formWidth=this.Width-30;
 				int listHeight=this.Height-215;

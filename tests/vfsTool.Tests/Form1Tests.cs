@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -39,6 +40,29 @@ namespace vfsTool.Tests
 			Call("button2_Click",null,EventArgs.Empty);
 			m_form.Dispose();
 			Directory.Delete(m_dir,true);
+		}
+
+		[Fact]
+		public void StartShowsEveryControlAndResizeFollowsTheEdges()
+		{
+			Control[] buttons=new Control[] { Field<Control>("button1"), Field<Control>("button2"), Field<Control>("button3") };
+			Control[] bottom=new Control[] { Field<Control>("listBox1"), Field<Control>("progressBar1"), Field<Control>("linkLabel1") };
+			Control[] all=buttons.Concat(bottom).ToArray();
+			foreach(Control c in all)
+			{
+				Assert.True(m_form.ClientRectangle.Contains(c.Bounds),c.Name+" is outside the window");
+			}
+			Point[] before=all.Select(c => c.Location).ToArray();
+			m_form.Size=new Size(m_form.Width+40,m_form.Height+30);
+			for(int i=0;i<all.Length;i++)
+			{
+				int dx=i<buttons.Length ? 40 : 0;
+				Assert.Equal(new Point(before[i].X+dx,before[i].Y+30),all[i].Location);
+			}
+			foreach(string name in new string[] { "treeView1", "listBox1", "progressBar1" })
+			{
+				Assert.Equal(m_form.Width-30,Field<Control>(name).Width);
+			}
 		}
 
 		[Fact]
