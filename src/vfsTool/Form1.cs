@@ -75,10 +75,11 @@ namespace vfsTool
 				progressBar1.Value=0;
 				for(int i=0;i<total;i++)
 				{
+					FileStream outStream=null;
 					try
 					{
 						vfsFAT fat=(vfsFAT)m_fileList[i];
-						FileStream outStream=CreateFile(outDir,fat.FileName);
+						outStream=CreateFile(outDir,fat.FileName);
 						byte[] f=new byte[fat.psize];
 						// The offset is absolute within the archive, and psize bytes are stored
 						// there.
@@ -105,6 +106,10 @@ namespace vfsTool
 					}
 					catch(Exception e)
 					{
+						if(outStream!=null)
+						{
+							outStream.Close();
+						}
 						listBox1.Items.Add(e.Message);
 					}
 				}
@@ -150,8 +155,8 @@ namespace vfsTool
 		}
 
 		/// <summary>
-		/// Copies decompressed data in 256-byte chunks until Read returns 0 or less. Errors only
-		/// show a message box, so the caller carries on with whatever was written.
+		/// Copies decompressed data in 256-byte chunks until Read returns 0 or less. Errors show a
+		/// message box and are then passed on to the caller.
 		/// </summary>
 		private void Inflate(Stream in_stream,long in_position,Stream outStream,bool zlib) 
 		{
@@ -176,6 +181,7 @@ namespace vfsTool
 			catch(Exception e)
 			{
 				MessageBox.Show(e.Message);
+				throw;
 			}
 		}
 
@@ -415,6 +421,8 @@ namespace vfsTool
 		{
 			if(openFileDialog1.ShowDialog()==DialogResult.OK)
 			{
+				// A new archive replaces the loaded one, as Close does.
+				button2_Click(sender,e);
 				try
 				{
 					string path=openFileDialog1.FileName;

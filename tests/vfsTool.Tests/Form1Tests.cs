@@ -81,6 +81,19 @@ namespace vfsTool.Tests
 		}
 
 		[Fact]
+		public void OpeningAnotherArchiveReplacesTheFirst()
+		{
+			Open(WriteArchive(true));
+			string path=WriteArchive(false);
+			Field<OpenFileDialog>("openFileDialog1").FileName=path;
+			AcceptNextDialog();
+			Call("button1_Click",null,EventArgs.Empty);
+			Assert.Equal(2,Field<ArrayList>("m_dirList").Count);
+			Assert.Equal(2,Field<ArrayList>("m_fileList").Count);
+			Assert.Equal(path,Field<TreeView>("treeView1").Nodes.Cast<TreeNode>().Single().Text);
+		}
+
+		[Fact]
 		public void SaveAllWritesEveryFileAtItsPath()
 		{
 			Open(WriteArchive(false));
@@ -166,9 +179,32 @@ namespace vfsTool.Tests
 			b.Write(fat);
 			b.Write((int)table.Length);
 			b.Write(fat.Length);
-			string path=Path.Combine(m_dir,"test.vfs");
+			string path=Path.Combine(m_dir,escape ? "escape.vfs" : "test.vfs");
 			File.WriteAllBytes(path,body.ToArray());
 			return path;
+		}
+
+		/// <summary>
+		/// Presses the accept button of the dialog that the next modal loop shows, once its
+		/// timer ticks there.
+		/// </summary>
+		private static void AcceptNextDialog()
+		{
+			Timer timer=new Timer();
+			timer.Interval=100;
+			timer.Tick+=delegate
+			{
+				foreach(Form f in Application.OpenForms)
+				{
+					if(f.AcceptButton!=null)
+					{
+						timer.Dispose();
+						f.AcceptButton.PerformClick();
+						return;
+					}
+				}
+			};
+			timer.Start();
 		}
 
 		private static void AddFile(BinaryWriter b,BinaryWriter t,int parent,string name,byte[] data,bool compressed)
