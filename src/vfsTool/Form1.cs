@@ -216,7 +216,7 @@ namespace vfsTool
 				fat.dir=BitConverter.ToInt32(a4,0);
 				//isdir
 				f.Read(a2,0,2);
-				fat.unk1=BitConverter.ToInt16(a2,0);
+				fat.isDir=BitConverter.ToInt16(a2,0);
 				//iscompressed
 				f.Read(a2,0,2);
 				fat.isCompressed=BitConverter.ToInt16(a2,0);
@@ -232,7 +232,7 @@ namespace vfsTool
 				// The last name byte is a terminator and is dropped.
 				fat.itemName=System.Text.Encoding.Default.GetString(str,0,str.Length-1);
 				// A value of 1 marks a directory. Any other value is treated as a file.
-				if(fat.unk1==1)
+				if(fat.isDir==1)
 				{
 					//isdir
 					m_dirList.Add(fat);

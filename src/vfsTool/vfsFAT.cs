@@ -11,7 +11,7 @@ namespace vfsTool
 		public int usize;
 		public int parent;
 		public int dir;
-		public short unk1;
+		public short isDir;
 		public short isCompressed;
 		public int itemNameLen;
 		public int crc;
