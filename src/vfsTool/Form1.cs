@@ -23,7 +23,7 @@ namespace vfsTool
 		/// Kept open from loading until Close, because SaveAllItems reads file data from this
 		/// stream.
 		/// </summary>
-		private FileStream m_f;
+		private FileStream m_vfsFile;
 		private Size formSize=new Size();
 		private Timer m_timer;
 		private ImageList _smallImageList = new ImageList();
@@ -80,21 +80,21 @@ namespace vfsTool
 					{
 						vfsFAT fat=(vfsFAT)m_fileList[i];
 						outStream=CreateFile(outDir,fat.FileName);
-						byte[] f=new byte[fat.psize];
+						byte[] data=new byte[fat.psize];
 						// The offset is absolute within the archive, and psize bytes are stored
 						// there.
 						vfsFile.Position=fat.offset;
-						vfsFile.Read(f,0,fat.psize);
+						vfsFile.Read(data,0,fat.psize);
 						if(fat.isCompressed==1)
 						{
-							MemoryStream inStream=new MemoryStream(f);
+							MemoryStream inStream=new MemoryStream(data);
 							this.Inflate(inStream,outStream,true);
 							inStream.Flush();
 							inStream.Close();
 						}
 						else
 						{
-							outStream.Write(f,0,f.Length);
+							outStream.Write(data,0,data.Length);
 						}
 						outStream.Flush();
 						outStream.Close();
@@ -267,11 +267,11 @@ namespace vfsTool
 		/// </summary>
 		private string GetDirPath(int dirIndex)
 		{
-			vfsFAT tmp=GetDirListFromIndex(dirIndex);
-			string path=tmp.itemName+"/";
-			if(tmp.parent!=-1)
+			vfsFAT dirEntry=GetDirListFromIndex(dirIndex);
+			string path=dirEntry.itemName+"/";
+			if(dirEntry.parent!=-1)
 			{
-				path=GetDirPath(tmp.parent)+path;
+				path=GetDirPath(dirEntry.parent)+path;
 			}
 			return path;
 		}
@@ -331,10 +331,10 @@ namespace vfsTool
 			{
 				string folder=path.Remove(pos);
 				int index=rootNode.Nodes.IndexOfKey(folder);
-				string tmp=path.Substring(folder.Length+1); 
+				string subPath=path.Substring(folder.Length+1); 
 				if(index!=-1)
 				{
-					AddFileToTree(rootNode.Nodes[index],tmp,ref vfs);	
+					AddFileToTree(rootNode.Nodes[index],subPath,ref vfs);	
 				}
 				else
 				{
@@ -344,7 +344,7 @@ namespace vfsTool
 					node.Name=folder;
 					node.SelectedImageIndex=0;
 					node.ImageIndex=1;
-					AddFileToTree(node,tmp,ref vfs);
+					AddFileToTree(node,subPath,ref vfs);
 				}
 			}
 			else
@@ -365,7 +365,7 @@ namespace vfsTool
 
 		private void FillTree(TreeNode rootNode)
 		{
-			int prop=0;
+			int sinceRefresh=0;
 			progressBar1.Value=0;
 			int total=m_fileList.Count;
 			progressBar1.Maximum=total;
@@ -379,13 +379,13 @@ namespace vfsTool
 				AddFileToTree(rootNode,path, ref fat);
 				progressBar1.Value++;
 				// Repaints roughly every 100 files to limit redraw cost on large archives.
-				if(prop==100)
+				if(sinceRefresh==100)
 				{
-					prop=0;
+					sinceRefresh=0;
 					this.progressBar1.Refresh();
 					this.treeView1.Refresh();
 				}
-				prop++;
+				sinceRefresh++;
 			}
 		}
 
@@ -426,13 +426,13 @@ namespace vfsTool
 				try
 				{
 					string path=openFileDialog1.FileName;
-					m_f=OpenVfsFile(path);
-					if(m_f!=null)
+					m_vfsFile=OpenVfsFile(path);
+					if(m_vfsFile!=null)
 					{
 						int index=0;
 						index=listBox1.Items.Add("Reading FAT...");
 						listBox1.Refresh();
-						MemoryStream fatStream=ReadFat(m_f);
+						MemoryStream fatStream=ReadFat(m_vfsFile);
 						listBox1.Items[index]+="OK";
 						listBox1.Refresh();
 						index=listBox1.Items.Add("Creating file list...");
@@ -471,11 +471,11 @@ namespace vfsTool
 			{
 				m_fileList.Clear();
 			}
-			if(m_f!=null)
+			if(m_vfsFile!=null)
 			{
-				m_f.Close();
-				m_f.Dispose();
-				m_f=null;
+				m_vfsFile.Close();
+				m_vfsFile.Dispose();
+				m_vfsFile=null;
 			}
 			if(listBox1.Items.Count>0)
 			{
@@ -519,7 +519,7 @@ namespace vfsTool
 				// Nothing is extracted until an archive has been loaded.
 				if(m_fileList!=null && m_fileList.Count>0)
 				{
-					SaveAllItems(m_f,folderBrowserDialog1.SelectedPath);
+					SaveAllItems(m_vfsFile,folderBrowserDialog1.SelectedPath);
 				}	
 			}
 		}

@@ -98,7 +98,7 @@ namespace vfsTool.Tests
 		{
 			Open(WriteArchive(false));
 			string outDir=Path.Combine(m_dir,"out");
-			Call("SaveAllItems",Field<FileStream>("m_f"),outDir);
+			Call("SaveAllItems",Field<FileStream>("m_vfsFile"),outDir);
 			Assert.Equal(MapData,File.ReadAllBytes(Path.Combine(outDir,"data","maps","level1.map")));
 			Assert.Equal(TextData,File.ReadAllBytes(Path.Combine(outDir,"data","readme.txt")));
 			ListBox log=Field<ListBox>("listBox1");
@@ -109,14 +109,14 @@ namespace vfsTool.Tests
 		public void CloseClearsEverythingAndReleasesTheArchive()
 		{
 			Open(WriteArchive(false));
-			FileStream archive=Field<FileStream>("m_f");
+			FileStream archive=Field<FileStream>("m_vfsFile");
 			Field<ListBox>("listBox1").Items.Add("Files found: 2");
 			Call("button2_Click",null,EventArgs.Empty);
 			Assert.Empty(Field<TreeView>("treeView1").Nodes);
 			Assert.Empty(Field<ArrayList>("m_dirList"));
 			Assert.Empty(Field<ArrayList>("m_fileList"));
 			Assert.Empty(Field<ListBox>("listBox1").Items);
-			Assert.Null(Field<FileStream>("m_f"));
+			Assert.Null(Field<FileStream>("m_vfsFile"));
 			Assert.False(archive.CanRead);
 		}
 
@@ -133,7 +133,7 @@ namespace vfsTool.Tests
 		{
 			Open(WriteArchive(true));
 			string outDir=Path.Combine(m_dir,"out");
-			Call("SaveAllItems",Field<FileStream>("m_f"),outDir);
+			Call("SaveAllItems",Field<FileStream>("m_vfsFile"),outDir);
 			ListBox log=Field<ListBox>("listBox1");
 			Assert.Contains("Entry path is outside the output folder: ../escape.txt",log.Items.Cast<object>());
 			Assert.False(File.Exists(Path.Combine(m_dir,"escape.txt")));
@@ -148,7 +148,7 @@ namespace vfsTool.Tests
 		private TreeNode Open(string path)
 		{
 			FileStream f=(FileStream)Call("OpenVfsFile",path);
-			typeof(Form1).GetField("m_f",BindingFlags.Instance|BindingFlags.NonPublic).SetValue(m_form,f);
+			typeof(Form1).GetField("m_vfsFile",BindingFlags.Instance|BindingFlags.NonPublic).SetValue(m_form,f);
 			Call("CreateList",Call("ReadFat",f));
 			TreeNode root=Field<TreeView>("treeView1").Nodes.Add(path);
 			Call("FillTree",root);
