@@ -138,8 +138,7 @@ namespace vfsTool
 			{
 				Directory.CreateDirectory(dirpath);
 			}
-			FileStream outFile=File.Open(dirpath+name,FileMode.Create,FileAccess.ReadWrite);
-			return outFile;
+			return File.Open(dirpath+name,FileMode.Create,FileAccess.ReadWrite);
 		}
 
 		private static bool IsInsideFolder(string basePath,string target)
@@ -164,12 +163,11 @@ namespace vfsTool
 			Inflater inflater = new Inflater(!zlib); //neg offset for RAW Deflater
 			InflaterInputStream inStream = new InflaterInputStream(in_stream, inflater);
 			byte[] buffer = new byte[256];
-			int bsize=buffer.Length;
 			try
 			{
 				while (true) 
 				{
-					int numRead = inStream.Read(buffer, 0, bsize);
+					int numRead = inStream.Read(buffer, 0, buffer.Length);
 					if (numRead <= 0) 
 					{
 						break;
@@ -281,9 +279,7 @@ namespace vfsTool
 			// fileIndex is a position in m_fileList, while parent refers to a directory's dir
 			// value.
 			vfsFAT fat=(vfsFAT)m_fileList[fileIndex];
-			int dirIndex=fat.parent;
-			string path=GetDirPath(dirIndex)+fat.itemName;
-			return path;
+			return GetDirPath(fat.parent)+fat.itemName;
 		}
 		
 		/// <summary>
@@ -354,12 +350,10 @@ namespace vfsTool
 				node.ImageIndex=i;
 				node.SelectedImageIndex=i;
 				node.Name=path;
-				string format;
-				format="File name: "+vfs.FileName+
+				node.ToolTipText="File name: "+vfs.FileName+
 					"\nOffset: "+vfs.offset.ToString()+
 					"\nPacked size: "+vfs.psize.ToString()+
-					"\nUnpacked size: "+vfs.usize.ToString()+"";
-				node.ToolTipText=format;
+					"\nUnpacked size: "+vfs.usize.ToString();
 			}
 		}
 
@@ -429,8 +423,7 @@ namespace vfsTool
 					m_vfsFile=OpenVfsFile(path);
 					if(m_vfsFile!=null)
 					{
-						int index=0;
-						index=listBox1.Items.Add("Reading FAT...");
+						int index=listBox1.Items.Add("Reading FAT...");
 						listBox1.Refresh();
 						MemoryStream fatStream=ReadFat(m_vfsFile);
 						listBox1.Items[index]+="OK";
