@@ -521,7 +521,7 @@ namespace vfsTool
 		{
 			// Set the color of the link to show it has been visited.
 			e.Link.Visited = true;
-            System.Diagnostics.Process.Start("http://homepage.example/");
+			System.Diagnostics.Process.Start("http://homepage.example/");
 		}
 
 		/// <summary>
