@@ -311,11 +311,11 @@ namespace vfsTool
 			byte[] footer=new byte[8];
 			f.Position=length-8;
 			f.Read(footer,0,8);
-			int pPacked=BitConverter.ToInt32(footer,4);
-			int uPacked=BitConverter.ToInt32(footer,0);
+			int packedSize=BitConverter.ToInt32(footer,4);
+			int unpackedSize=BitConverter.ToInt32(footer,0);
 			// The unpacked size only sets the initial capacity.
-			MemoryStream m=new MemoryStream(uPacked);
-			long pos=length-pPacked-8;
+			MemoryStream m=new MemoryStream(unpackedSize);
+			long pos=length-packedSize-8;
 			Inflate(f,pos,m,true);
 			return m;
 		}
